@@ -1,0 +1,43 @@
+using Privevex.Noah.JournalModule.Infrastructure;
+using Privevex.Noah.ModuleJournalModulePrismStyle.Interfaces;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Privevex.Noah.JournalModule.Modules.View.Controls
+{
+    /// <summary>
+    /// Interaction logic for DatePickerSubjectView.xaml - Looks as Calendar chooser
+    /// </summary>
+    public partial class DatePickerSubjectView : UserControl, IDatePickerSubjectView
+    {
+        public DatePickerSubjectView()
+        {
+            InitializeComponent();
+        }
+        public IViewModel ViewModel { get; set; }  	
+        public event NoahJournalEvent NoahJournalViewEvent;
+
+        /// <summary>
+        /// Each keyboard focus change adds another pair of handlers, so after several changes one
+        /// click runs the select-all and focus logic several times.
+        /// </summary>
+        private void tBox_IsKeyboardFocusedChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            tBox.GotFocus += (s, args) =>
+            {
+                if (s is TextBox)
+                    (s as TextBox).SelectAll();
+            };
+            // A first click only moves focus and is marked handled, so the caret is not placed and
+            // the select-all done on focus stays in effect.
+            tBox.PreviewMouseDown += (s, args) =>
+            {
+                if (!(s as TextBox).IsKeyboardFocusWithin)
+                {
+                    (s as TextBox).Focus();
+                    args.Handled = true;
+                }
+            };
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System.Drawing.Imaging;
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Win32;
+
+using System.Linq.Expressions;
+using Privevex.Noah.ModuleJournalModulePrismStyle.Infrastructure;
+using Privevex.Noah.JournalModule.Infrastructure;
+using Privevex.Noah.ModuleJournalModulePrismStyle.Interfaces;
+
+using Privevex.Noah.DataInterfaces;
+using System.Windows.Controls.Primitives;
+namespace Privevex.Noah.JournalModule.Modules.View.Controls
+{
+    /// <summary>
+    /// Interaction logic for RichTextEditorView.xaml
+    /// </summary>
+    public partial class RichTextEditorView : UserControl, IRichTextEditorView
+    {
+
+        public IViewModel ViewModel { get; set; }
+        public RichTextEditorView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Hides the overflow area and clears the main panel margin so the toolbar shows no
+        /// overflow arrow or extra gap. Both parts are looked up by template name and skipped when
+        /// the template lacks them.
+        /// </summary>
+        private void tlbRTBToolbar_Loaded(object sender, RoutedEventArgs e)
+        {
+            ToolBar toolBar = sender as ToolBar;
+            var overflowGrid = toolBar.Template.FindName("OverflowGrid", toolBar) as FrameworkElement;
+            if (overflowGrid != null)
+            {
+                overflowGrid.Visibility = Visibility.Collapsed;
+            }
+
+            var mainPanelBorder = toolBar.Template.FindName("MainPanelBorder", toolBar) as FrameworkElement;
+            if (mainPanelBorder != null)
+            {
+                mainPanelBorder.Margin = new Thickness();
+            }
+        }
+
+        public event NoahJournalEvent NoahJournalViewEvent;
+
+        /// <summary>
+        /// Exposes the editor control directly so callers can work on its document.
+        /// </summary>
+        public RichTextBox RichText
+        {
+            get
+            {
+                return rBox;
+            }
+           
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Privevex.Noah.JournalModule.Modules.ViewModel
+{
+    using Privevex.Noah.JournalModule.Infrastructure;
+
+    public interface IPatientBannerViewModel : IViewModel
+    {
+        void GetPatientDetails();
+    }
+}
