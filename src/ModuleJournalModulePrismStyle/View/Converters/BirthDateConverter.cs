@@ -4,7 +4,6 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using LanguageHandler;
-using Microsoft.Practices.Unity;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows.Data;
 using LanguageHandler;
-using Microsoft.Practices.Unity;
 using Reports;
 
 namespace ModuleJournalModulePrismStyle.View.Converters
@@ -22,7 +21,7 @@ namespace ModuleJournalModulePrismStyle.View.Converters
             // GeneralDescGeneralID.One, and whatever arrives must parse as an int.
             var languageIDAsObject = (values.Length > 1) ? values[1] : GeneralDescGeneralID.One;
             if (!(enumAsObject is Enum))
-                return BindingOperations.DoNothing;
+                return Binding.DoNothing;
 
             FieldInfo fi = enumAsObject.GetType().GetField(enumAsObject.ToString());
             DescriptionAttribute[] attributes = fi.GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];

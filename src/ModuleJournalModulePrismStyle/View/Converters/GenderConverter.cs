@@ -2,8 +2,8 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using LanguageHandler;
-using Microsoft.Practices.Unity;
 using Privevex.Noah.ExternalComponents;
+using Shared.Interfaces.LanguageHandler;
 using Reports;
 
 namespace ModuleJournalModulePrismStyle.View.Converters

@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
+using LanguageHandler;
 using Noah.Common;
 
 #endregion

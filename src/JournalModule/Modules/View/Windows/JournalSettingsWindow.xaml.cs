@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Windows;
 using System.Windows.Input;
 using CommonTools;
-using JournalModule.Modules.View.Controls;
 using LanguageHandler;
 using Privevex.Noah.ExternalComponents;
 using Noah.Common;

@@ -1,6 +1,6 @@
 using Privevex.Noah.JournalModule.Infrastructure;
+using Privevex.Noah.JournalModule.Modules.View.Controls;
 using JournalModule.Modules.ViewModel;
-using Microsoft.Practices.Prism.Events;
 using System;
 using System.Windows.Input;
 

@@ -1,7 +1,6 @@
 using Privevex.Noah.JournalModule.Business;
 using Privevex.Noah.JournalModule.Infrastructure;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Prism.Events;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

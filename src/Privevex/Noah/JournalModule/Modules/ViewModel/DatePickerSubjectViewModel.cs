@@ -1,5 +1,6 @@
 using Privevex.Noah.JournalModule.Business;
 using Privevex.Noah.JournalModule.Infrastructure;
+using Privevex.Noah.JournalModule.Modules.View.Controls;
 using Microsoft.Practices.Prism.Commands;
 using System;
 using System.ComponentModel;

@@ -1,8 +1,4 @@
-using Quanolor.Noah.Common.DataInterfaces;
-using Quanolor.Noah.Common.XpsReport;
 using Noah;
-using Noah.Print;
-using Noah.Printing;
 using System;
 using System.IO.Packaging;
 using System.Security.Cryptography;
@@ -11,10 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Xps.Packaging;
 using System.Xml.Serialization;
 using Privevex.Noah.JournalModule.Infrastructure;
-using Privevex.Noah.WpfDatabaseModifier;
 using log4net;
-using Noah.Main;
-using Noah.Messaging;
 using System.IO.Compression;
 
 namespace Privevex.Noah.JournalModule.Modules.ViewModel

@@ -5,10 +5,7 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 
 using System.Linq.Expressions;
-using Privevex.Noah.ModuleJournalModulePrismStyle.Infrastructure;
 
-using Privevex.Noah.DataInterfaces;
-using NoahTools;
 
 namespace Privevex.Noah.JournalModule.Modules.View.Controls
 {

@@ -4,11 +4,9 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 
 using System.Linq.Expressions;
-using Privevex.Noah.ModuleJournalModulePrismStyle.Infrastructure;
 using Privevex.Noah.JournalModule.Infrastructure;
 using Privevex.Noah.ModuleJournalModulePrismStyle.Interfaces;
 
-using Privevex.Noah.DataInterfaces;
 using System.Windows.Controls.Primitives;
 namespace Privevex.Noah.JournalModule.Modules.View.Controls
 {

@@ -3,7 +3,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using LanguageHandler;
-using Microsoft.Practices.Unity;
 using Noah.Common;
 
 #endregion

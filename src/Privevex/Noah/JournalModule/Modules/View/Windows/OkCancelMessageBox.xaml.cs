@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Controls;
 using LanguageHandler;
-using Microsoft.Practices.Unity;
 using DialogResult = System.Windows.Forms.DialogResult;
 using MessageBoxImage = System.Windows.MessageBoxImage;
 
@@ -58,7 +57,7 @@ namespace Privevex.Noah.JournalModule.Modules.View.Windows
         {
             // Button texts are always passed through translation in the configured language,
             // whether given by the caller or taken from resources.
-            ILanguageHandler languageHandler = LanguageHandler.GetLanguageHandler;
+            ILanguageHandler languageHandler = Privevex.Shared.LanguageHandler.GetLanguageHandler;
             OkCancelMessageBox messageBox = new OkCancelMessageBox();
             messageBox.Title = titleText;
             messageBox.CaptionTextBlock.Text = captionText;

@@ -1,0 +1,9 @@
+namespace Privevex.Noah.JournalModule.Infrastructure
+{
+    /// <summary> Kind of a journal action. </summary>
+    public enum JournalActionType
+    {
+        JournalEntry,
+        ArchiveEntry
+    }
+}

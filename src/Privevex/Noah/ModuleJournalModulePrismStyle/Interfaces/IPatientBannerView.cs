@@ -1,0 +1,9 @@
+namespace Privevex.Noah.ModuleJournalModulePrismStyle.Interfaces
+{
+    using Privevex.Noah.JournalModule.Infrastructure;
+
+    /// <summary> View of the patient banner. </summary>
+    public interface IPatientBannerView : IView
+    {
+    }
+}
