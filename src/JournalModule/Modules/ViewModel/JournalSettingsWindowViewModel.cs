@@ -3,6 +3,8 @@ using System.Windows.Input;
 using Privevex.Noah.JournalModule.Infrastructure;
 using JournalModule.Modules.CustomControls;
 using JournalModule.Modules.ResourceProvider;
+using Privevex.Noah.JournalModule.Modules.View.Controls;
+using Privevex.Noah.JournalModule.Modules.ViewModel;
 
 namespace JournalModule.Modules.ViewModel
 {
@@ -45,8 +47,7 @@ namespace JournalModule.Modules.ViewModel
         }
 
         /// <summary>
-        /// Holds the settings page that is currently shown; the three command handlers are the
-        /// places that would switch it.
+        /// Holds the settings page that is currently shown; the three command handlers switch it.
         /// </summary>
         public ISettings Content
         {
@@ -75,17 +76,22 @@ namespace JournalModule.Modules.ViewModel
 
         void OnPrintConfigurationCommand(Object obj)
         {
-           
+            // Print configuration has no page in this module.
+            if (PrepareSwitch("PrintConfigurationView"))
+                ShowTab(Tab.PrintConfiguration, null);
         }
 
         void OnArchiveSettingsCommand(Object obj)
         {
-
+            if (PrepareSwitch(nameof(ArchiveSettingsView)))
+                ShowTab(Tab.ArchiveSettings, m_archiveSettingsViewModel ?? (m_archiveSettingsViewModel = new ArchiveSettingsViewModel()));
         }
 
         void OnTemplateManagementCommand(Object obj)
         {
-
+            // Template management has no page in this module.
+            if (PrepareSwitch(nameof(TemplateManagerView)))
+                ShowTab(Tab.TemplateManagement, null);
         }
 
         string GetResource(string value)

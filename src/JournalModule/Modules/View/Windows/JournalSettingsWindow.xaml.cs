@@ -5,9 +5,11 @@ using System.Data.SqlClient;
 using System.Windows;
 using System.Windows.Input;
 using CommonTools;
+using JournalModule.Modules.ViewModel;
 using LanguageHandler;
 using Privevex.Noah.ExternalComponents;
 using Noah.Common;
+using Privevex.Noah.JournalModule.Infrastructure;
 
 #endregion
 
@@ -116,8 +118,17 @@ namespace JournalModule.Modules.View.Windows
         #endregion
 
 
+        /// <summary>
+        /// Gives the window its view model, and publishes the configured language so that the
+        /// title and the page get their texts.
+        /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
+            JournalSettingsWindowViewModel viewModel = new JournalSettingsWindowViewModel(this);
+            viewModel.CloseWindow += JournalSettingsWindow_CloseWindow;
+            DataContext = viewModel;
+
+            LanguageEvents.DoChangeLanguage.Publish(new DoParam<int> { Data = BLLCreateUnity.Resolve<ILanguageHandler>().GetLanguageIdFromConfig() });
         }
     }
 }

@@ -17,6 +17,18 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
         #endregion
 
+        #region [ Constructors ]
+
+        /// <summary> Joins the page's events; the box starts from the stored setting. </summary>
+        public ArchiveSettingsViewModel()
+        {
+            LanguageEvents.DoChangeLanguage.Subscribe(DoChangeLanguage);
+            SettingsEvents.PrepareSwitchSettingsType.Subscribe(PrepareSwitchSettingsType);
+            IsShowArchivedChecked = Settings.Default.Filters_ShowArchived;
+        }
+
+        #endregion
+
         #region [ Methods ]
 
         /// <summary> Do when language has been changed. </summary>
@@ -24,6 +36,8 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         void DoChangeLanguage(DoParam<int> obj)
         {
             ShowArchivedText = GetResource("SettingsArchiveEntriesArchivedInDoubt");
+            SaveText = GetResource("SettingsSaveText");
+            CloseText = GetResource("SettingsCloseText");
         }
 
         public bool IsShowArchivedChecked 
@@ -89,6 +103,13 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         /// <summary> Invoked when user clicks OK or Cancel button on <see cref="JournalGeneralSettingsView"/>. </summary>
         public event EventHandler CloseSettingsView;
 
+        void OnCloseSettingsView()
+        {
+            EventHandler handler = CloseSettingsView;
+            if (handler != null)
+                handler(this, null);
+        }
+
         #endregion
 
         string GetResource(string value)
@@ -114,6 +135,8 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
             Settings.Default.Filters_ShowArchived = IsShowArchivedChecked;
 
             Settings.Default.Save();
+
+            OnCloseSettingsView();
         }
         bool OnOkCommandCanExecute(object obj)
         {
@@ -123,12 +146,10 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         public ICommand CancelCommand { get { return _cancelEntriesSaveCommand ?? (_cancelEntriesSaveCommand = new RelayCommand(OnCancelCommand)); } }
         void OnCancelCommand(object obj)
         {
-            // Only clears the checkbox when the stored value is false; a checked box is left as it
-            // is when the stored value is true.
-            if (!Settings.Default.Filters_ShowArchived)
-            {
-                IsShowArchivedChecked = false;
-            }
+            // Puts the stored value back, so the box loses its unsaved change.
+            IsShowArchivedChecked = Settings.Default.Filters_ShowArchived;
+
+            OnCloseSettingsView();
         }
 
         public string SaveText { get; set; }
