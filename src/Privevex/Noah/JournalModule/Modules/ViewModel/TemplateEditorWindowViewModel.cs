@@ -154,7 +154,7 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
             return true;
         }
 
-        void ChangeFont()
+        internal void ChangeFont()
         {
             // Returns without changes when no font is chosen or the editor is missing, since
             // applying a null family would throw.
