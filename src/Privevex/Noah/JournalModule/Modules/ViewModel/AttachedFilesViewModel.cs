@@ -1,8 +1,10 @@
 using Privevex.Noah.JournalModule.Business;
 using Privevex.Noah.JournalModule.Infrastructure;
 using Microsoft.Practices.Prism.Commands;
+using Microsoft.Win32;
 using System;
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
 
 namespace Privevex.Noah.JournalModule.Modules.ViewModel
@@ -17,6 +19,22 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
         /// <summary> Command to remove a file. </summary>
         public DelegateCommand<AttachedFile> RemoveFilesCommand { get; set; }
+
+        #endregion
+
+        #region [ Constructors ]
+
+        /// <summary> Creates the commands and joins the journal's events. </summary>
+        public AttachedFilesViewModel()
+        {
+            AddFilesCommand = new DelegateCommand<AttachedFile>(AddFile, CanAddFile);
+            RemoveFilesCommand = new DelegateCommand<AttachedFile>(RemoveFile, CanRemoveFile);
+
+            LanguageEvents.DoChangeLanguage.Subscribe(DoChangeLanguage);
+            ActionEvents.CanSetAction.Subscribe(CanSetAction);
+            ActionEvents.DoSetAction.Subscribe(DoSetAction);
+            ActionEvents.PrepareSaveAction.Subscribe(PrepareSaveAction);
+        }
 
         #endregion
 
@@ -196,8 +214,25 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         }
 
         /// <summary> Invoked when name button is clicked. </summary>
+        /// <remarks> Without a file, the user picks one. The added file is selected, so saving the
+        /// action adds its AttachFile child action. </remarks>
         void AddFile(AttachedFile obj)
         {
+            if (obj == null)
+            {
+                OpenFileDialog dialog = new OpenFileDialog();
+                if (dialog.ShowDialog() != true) return;
+
+                obj = new AttachedFile
+                {
+                    SubjectOrDescription = Path.GetFileName(dialog.FileName),
+                    StaffIDOrFileName = Path.GetFileName(dialog.FileName),
+                    TimeOrFilePath = dialog.FileName
+                };
+            }
+
+            AttachedFiles.Add(obj);
+            AttachedFile = obj;
         }
 
         /// <summary> Gets/ Sets <see cref="Action"/> has been initiated. </summary>

@@ -23,6 +23,23 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
         #endregion
 
+        #region [ Constructors ]
+
+        /// <summary> Creates the command and joins the journal's events. </summary>
+        public DatePickerSubjectViewModel()
+        {
+            CloseCommand = new DelegateCommand(() => CloseView(this));
+
+            LanguageEvents.DoChangeLanguage.Subscribe(DoChangeLanguage);
+            ActionEvents.CanSetAction.Subscribe(CanSetAction);
+            ActionEvents.DoSetAction.Subscribe(DoSetAction);
+            ActionEvents.DidSetAction.Subscribe(DidSetAction);
+            TemplateEvents.DoInsertJournalTemplate.Subscribe(DoInsertJournalTemplate);
+            ActionEvents.PrepareSaveAction.Subscribe(PrepareSaveAction);
+        }
+
+        #endregion
+
         #region [ Methods ]
 
         /// <summary> Do when language has been changed. </summary>
@@ -56,13 +73,13 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         }
 
         /// <summary> Invoked after <see cref="DatePickerSubjectView.TBoxSubject"/> loaded. </summary>
-        void tBox_Loaded(object sender, RoutedEventArgs e)
+        internal void tBox_Loaded(object sender, RoutedEventArgs e)
         {
             MoveCaretToEndAndFocus();
         }
 
         /// <summary> Invoked after <see cref="DatePickerSubjectView.TBoxSubject"/> textbox value has been changed. </summary>
-        void tBox_TextChanged(object sender, TextChangedEventArgs e)
+        internal void tBox_TextChanged(object sender, TextChangedEventArgs e)
         {
         }
 

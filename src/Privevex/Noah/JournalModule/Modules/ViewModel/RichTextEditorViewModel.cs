@@ -65,10 +65,12 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         }
         private void DoSetAction(DoParam<NoahAction> obj)
         {
+            Action = obj.Data;
         }
 
         private void DoSetModuleConfiguration(DoParam<global::JournalModule.Infrastructure.ModuleConfiguration> obj)
         {
+            moduleConfig = obj.Data;
         }
 
         private void FillModuleConfiguration(FillParam<global::JournalModule.Infrastructure.ModuleConfiguration> obj)
@@ -85,14 +87,27 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         {
         }
 
+        /// <summary> Puts the template's text into the editor, in place of the selection. </summary>
         private void DoInsertJournalTemplate(DoParam<JournalTemplate> obj)
         {
-
+            if (obj.Data != null)
+            {
+                Template = obj.Data;
+                rText.Selection.Text = Template.Template ?? string.Empty;
+            }
         }
 
+        /// <summary> Refreshes the template list, from the host's templates when the event carries them. </summary>
         private void DidAddUpdateOrDeleteJournalTemplate(DoParam obj)
         {
+            var templates = obj as DoParam<List<JournalTemplate>>;
+            if (templates != null && templates.Data != null)
+            {
+                Templates = templates.Data;
+            }
+
             var jtMenu = FilterJournalTemplate();
+            Templates = jtMenu;
         }
 
         
@@ -128,9 +143,24 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
             return true;
         }
 
+        /// <summary>
+        /// Applies the chosen font family to the selection and the chosen size to the paragraph at
+        /// the caret; a choice left empty changes nothing.
+        /// </summary>
         private void ChangeFont()
         {
+            if (rText == null) { return; }
 
+            if (FontFamily != null)
+            {
+                rText.Selection.ApplyPropertyValue(TextElement.FontFamilyProperty, FontFamily);
+            }
+
+            Paragraph paragraph = rText.CaretPosition.Paragraph;
+            if (FontSize != null && paragraph != null)
+            {
+                paragraph.SetValue(TextElement.FontSizeProperty, FontSize.Value);
+            }
         }
 
         private void ClearControl()
@@ -264,7 +294,10 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
             stream.Flush();
             stream.Close();
 
-            byte[] bytes = null;
+            // The document is saved as XAML; these are the bytes of the blob.
+            MemoryStream output = new MemoryStream();
+            range.Save(output, DataFormats.Xaml);
+            byte[] bytes = output.ToArray();
             return bytes;
         }
         public List<JournalTemplate> Templates { get; set; } = new List<JournalTemplate>();
@@ -275,6 +308,11 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
         private void rText_SelectionChanged(object sender, RoutedEventArgs e)
         {
+            // Mixed values across the selection come back as null, so the combos show no choice.
+            FontFamily = rText.Selection.GetPropertyValue(TextElement.FontFamilyProperty) as FontFamily;
+            FontSize = rText.Selection.GetPropertyValue(TextElement.FontSizeProperty) as double?;
+            Foreground = rText.Selection.GetPropertyValue(TextElement.ForegroundProperty) as Brush;
+            Background = rText.Selection.GetPropertyValue(TextElement.BackgroundProperty) as Brush;
         }
 
        

@@ -1,4 +1,5 @@
 using Privevex.Noah.JournalModule.Infrastructure;
+using Privevex.Noah.JournalModule.Modules.ViewModel;
 using System.Drawing.Imaging;
 using System.Windows;
 using System.Windows.Controls;
@@ -15,12 +16,13 @@ namespace Privevex.Noah.JournalModule.Modules.View.Controls
     public partial class AttachedFilesView : UserControl, IAttachedFilesView
     {
         /// <summary>
-        /// Code-behind holds only the view contract; the buttons and list declared in the XAML get
-        /// no handlers here.
+        /// Creates the view model; the buttons and the list are bound to it in the XAML.
         /// </summary>
         public AttachedFilesView()
         {
             InitializeComponent();
+            ViewModel = new AttachedFilesViewModel();
+            DataContext = ViewModel;
         }
         public IViewModel ViewModel { get; set; }      
         public event NoahJournalEvent NoahJournalViewEvent;

@@ -1,4 +1,5 @@
 using Privevex.Noah.JournalModule.Infrastructure;
+using Privevex.Noah.JournalModule.Modules.ViewModel;
 using Privevex.Noah.ModuleJournalModulePrismStyle.Interfaces;
 using System.Windows;
 using System.Windows.Controls;
@@ -10,9 +11,15 @@ namespace Privevex.Noah.JournalModule.Modules.View.Controls
     /// </summary>
     public partial class DatePickerSubjectView : UserControl, IDatePickerSubjectView
     {
+        /// <summary> Creates the view model and hands it the subject text box. </summary>
         public DatePickerSubjectView()
         {
             InitializeComponent();
+            DatePickerSubjectViewModel viewModel = new DatePickerSubjectViewModel { ViewItem = tBox };
+            tBox.Loaded += viewModel.tBox_Loaded;
+            tBox.TextChanged += viewModel.tBox_TextChanged;
+            ViewModel = viewModel;
+            DataContext = viewModel;
         }
         public IViewModel ViewModel { get; set; }  	
         public event NoahJournalEvent NoahJournalViewEvent;

@@ -5,6 +5,7 @@ using Microsoft.Win32;
 
 using System.Linq.Expressions;
 using Privevex.Noah.JournalModule.Infrastructure;
+using Privevex.Noah.JournalModule.Modules.ViewModel;
 using Privevex.Noah.ModuleJournalModulePrismStyle.Interfaces;
 
 using System.Windows.Controls.Primitives;
@@ -20,6 +21,19 @@ namespace Privevex.Noah.JournalModule.Modules.View.Controls
         public RichTextEditorView()
         {
             InitializeComponent();
+            ViewModel = new RichTextEditorViewModel(this);
+            DataContext = ViewModel;
+        }
+
+        /// <summary>
+        /// Runs FontChangeCommand on the user's choice of font family or size; the editor's
+        /// selection also sets the combos, and that is no choice.
+        /// </summary>
+        private void FontCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ComboBox comboBox = (ComboBox)sender;
+            if (comboBox.IsDropDownOpen || comboBox.IsKeyboardFocusWithin)
+                ((RichTextEditorViewModel)ViewModel).FontChangeCommand.Execute(null);
         }
 
         /// <summary>
