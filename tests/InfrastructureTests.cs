@@ -60,6 +60,15 @@ namespace JournalPrismstyle.Tests
         }
 
         [Fact]
+        public void MarkerImagePath_GivesTheMarkersNameBack()
+        {
+            string path = ModuleJournalModulePrismStyle.Utilities.Misc.GetImagePath("Circle");
+
+            Assert.Equal("pack://application:,,,/JournalPrismstyle;component/Resources/Images/Circle.png", path);
+            Assert.Equal("Circle", ModuleJournalModulePrismStyle.Utilities.Misc.GetImageName(path));
+        }
+
+        [Fact]
         public void ModuleStrings_AreReadFromTheStringTable()
         {
             Assert.Equal("Journal settings", JournalResourceProvider.Instance.GetResource("JournalSettingsWindow_Title", this));

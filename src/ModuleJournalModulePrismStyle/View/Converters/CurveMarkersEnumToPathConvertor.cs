@@ -10,8 +10,8 @@ namespace ModuleJournalModulePrismStyle.View.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Value is cast to string, so the bound marker must already be text and not an enum.
-            return value == null ? string.Empty : Utilities.Misc.GetImagePath((string)value);
+            // The marker's text, so an enum value and a string both give its image path.
+            return value == null ? string.Empty : Utilities.Misc.GetImagePath(value.ToString());
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
