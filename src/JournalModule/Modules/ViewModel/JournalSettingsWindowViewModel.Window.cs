@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using JournalModule.Modules.CustomControls;
 using Privevex.Noah.JournalModule.Infrastructure;
-using Privevex.Noah.JournalModule.Modules.View.Controls;
 using Privevex.Noah.JournalModule.Modules.ViewModel;
 
 namespace JournalModule.Modules.ViewModel
