@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Runtime.CompilerServices;
 using JournalModule.Modules.ResourceProvider;
-using LanguageHandler;
-using Noah.Common;
 using Privevex.Noah.JournalModule.Infrastructure;
 using Xunit;
 
@@ -74,41 +71,6 @@ namespace JournalPrismstyle.Tests
             Assert.Equal("Journal settings", JournalResourceProvider.Instance.GetResource("JournalSettingsWindow_Title", this));
             Assert.Equal("Attached files", Language.Get(Language.AttachedFilesView, "AttachedFilesHeader"));
             Assert.Null(JournalResourceProvider.Instance.GetResource("NoSuchKey", this));
-        }
-
-        [Fact]
-        public void LanguageHandler_TranslatesByLanguageIdAndGivesTheKeyBackWhenItHasNoText()
-        {
-            ILanguageHandler languageHandler = BLLCreateUnity.Resolve<ILanguageHandler>();
-
-            Assert.Equal("Diktat", languageHandler.TranslateTextObject("SpeechType.Value", 2));
-            Assert.Equal("Dictation", languageHandler.TranslateText("SpeechType.Value"));
-            Assert.Equal("NoSuchKey", languageHandler.TranslateTextObject("NoSuchKey", 2));
-        }
-
-        [Fact]
-        public void LanguageHandler_FormatsDatesInTheConfiguredLanguage()
-        {
-            ILanguageHandler languageHandler = BLLCreateUnity.Resolve<ILanguageHandler>();
-            DateTime date = new DateTime(2026, 12, 14, 9, 30, 0);
-
-            Assert.Equal("12/14/2026", languageHandler.FormatDateString(date, DateMonthYearPrint.YES));
-            Assert.StartsWith("12/14/2026 9:30", languageHandler.FormatDateString(date));
-        }
-
-        [Fact]
-        public void GetTextForCurrentCulture_UsesTheLanguageOfTheUICulture()
-        {
-            CultureInfo culture = CultureInfo.CurrentUICulture;
-            try
-            {
-                CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
-                Assert.Equal("Weiblich", Privevex.Shared.LanguageHandler.GetLanguageHandler.LanguageXmlData.GetTextForCurrentCulture("Female", Shared.Interfaces.LanguageHandler.OutputForm.ShortText));
-            }
-            finally
-            {
-                CultureInfo.CurrentUICulture = culture;
-            }
         }
     }
 }

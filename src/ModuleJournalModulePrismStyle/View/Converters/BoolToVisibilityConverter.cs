@@ -41,14 +41,13 @@ namespace ModuleJournalModulePrismStyle.View.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Returns doubles, e.g. 100.0 or 60.0, but ConvertBack casts to int, so a value coming
-            // back from this target throws.
+            // Returns doubles, e.g. 100.0 or 60.0, and ConvertBack compares them as doubles.
             return value == null ? 100.0 : ((bool)value == true ? 100.0 : 60.0);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value == null ? true : ((int)value == 100 ? true : false);
+            return value == null ? true : ((double)value == 100.0 ? true : false);
         }
     }
 
@@ -70,14 +69,13 @@ namespace ModuleJournalModulePrismStyle.View.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // False gives 0 as an int while true gives 100.0 as a double, so the boxed type
-            // depends on the input.
-            return value == null ? 100.0 : ((bool)value == true ? 100.0 : 0);
+            // True gives 100.0 and false 0.0, both doubles.
+            return value == null ? 100.0 : ((bool)value == true ? 100.0 : 0.0);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value == null ? true : ((int)value == 100 ? true : false);
+            return value == null ? true : ((double)value == 100.0 ? true : false);
         }
     }
 

@@ -41,9 +41,8 @@ namespace ModuleJournalModulePrismStyle.View.Converters
 
             if (value != null)
             {
-                // The boxed value is unboxed as short, so a bound int or any other type throws
-                // despite the declared int source; unknown ids give an empty string.
-                if (ManufacturerNameDictionary.TryGetValue((short)value, out strResult))
+                // A short or an int id is taken alike; unknown ids give an empty string.
+                if (ManufacturerNameDictionary.TryGetValue(System.Convert.ToInt32(value), out strResult))
                 {
                     return strResult;
                 }

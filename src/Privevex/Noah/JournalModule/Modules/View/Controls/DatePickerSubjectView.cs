@@ -25,11 +25,12 @@ namespace Privevex.Noah.JournalModule.Modules.View.Controls
         public event NoahJournalEvent NoahJournalViewEvent;
 
         /// <summary>
-        /// Each keyboard focus change adds another pair of handlers, so after several changes one
-        /// click runs the select-all and focus logic several times.
+        /// The first keyboard focus change adds the pair of handlers once and then unsubscribes
+        /// itself, so one click runs the select-all and focus logic once.
         /// </summary>
         private void tBox_IsKeyboardFocusedChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            tBox.IsKeyboardFocusedChanged -= tBox_IsKeyboardFocusedChanged;
             tBox.GotFocus += (s, args) =>
             {
                 if (s is TextBox)
