@@ -44,8 +44,8 @@ namespace JournalExample
         }
 
         /// <summary>
-        /// Places the three entry controls in a window, sets an action and inserts a template;
-        /// when the window closes, prepares the action for saving and writes its files.
+        /// Places the three entry controls in a window, sets an action, hands on the templates and
+        /// inserts one; when the window closes, prepares the action for saving and writes its files.
         /// </summary>
         private static void EditEntry()
         {
@@ -70,10 +70,12 @@ namespace JournalExample
             ActionEvents.DoSetAction.Publish(new DoParam<NoahAction> { Data = action });
             ActionEvents.CanSetAction.Publish(new CanSetActionParam { Action = action });
             ActionEvents.DidSetAction.Publish(new DidParam<NoahAction> { Data = action });
-            TemplateEvents.DoInsertJournalTemplate.Publish(new DoParam<JournalTemplate>
+            JournalTemplate followUp = new JournalTemplate { Payload = "Follow-up|in four weeks", Template = "Follow-up appointment in four weeks." };
+            TemplateEvents.DidAddUpdateOrDeleteJournalTemplate.Publish(new DoParam<List<JournalTemplate>>
             {
-                Data = new JournalTemplate { Payload = "Follow-up|in four weeks", Template = "Follow-up appointment in four weeks." }
+                Data = new List<JournalTemplate> { followUp, new JournalTemplate { Payload = "Hearing test|both ears", Template = "Hearing tested on both ears." } }
             });
+            TemplateEvents.DoInsertJournalTemplate.Publish(new DoParam<JournalTemplate> { Data = followUp });
 
             window.ShowDialog();
 

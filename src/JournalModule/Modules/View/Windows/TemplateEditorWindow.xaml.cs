@@ -3,6 +3,7 @@
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Windows.Input;
 using Privevex.Noah.JournalModule.Modules.View.Controls;
 using Privevex.Noah.JournalModule.Infrastructure;
@@ -70,6 +71,17 @@ namespace JournalModule.Modules.View.Windows
             ComboBox comboBox = (ComboBox)sender;
             if (comboBox.IsDropDownOpen || comboBox.IsKeyboardFocusWithin)
                 ((TemplateEditorWindowViewModel)ViewModel).ChangeFont();
+        }
+
+        /// <summary>
+        /// Applies the user's choice of font or highlight colour to the selection; the editor's
+        /// selection also sets the combos, and that is no choice.
+        /// </summary>
+        private void ColorCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ComboBox comboBox = (ComboBox)sender;
+            if (comboBox.IsDropDownOpen || comboBox.IsKeyboardFocusWithin)
+                ((TemplateEditorWindowViewModel)ViewModel).ChangeColor(comboBox == foregroundCombo ? TextElement.ForegroundProperty : TextElement.BackgroundProperty);
         }
         #endregion
 

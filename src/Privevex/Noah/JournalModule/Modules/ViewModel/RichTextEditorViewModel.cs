@@ -163,6 +163,19 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
             }
         }
 
+        /// <summary>
+        /// Applies the chosen font colour (<see cref="TextElement.ForegroundProperty"/>) or
+        /// highlight colour (<see cref="TextElement.BackgroundProperty"/>) to the selection; the
+        /// leading null entry (mixed colours) changes nothing.
+        /// </summary>
+        internal void ChangeColor(DependencyProperty property)
+        {
+            Brush brush = property == TextElement.ForegroundProperty ? Foreground : Background;
+            if (brush == null || rText == null) { return; }
+
+            rText.Selection.ApplyPropertyValue(property, brush);
+        }
+
         private void ClearControl()
         {
 

@@ -168,8 +168,25 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
             Paragraph paragraph = rText.CaretPosition.Paragraph;
             // CaretPosition.Paragraph is null when the caret is not inside a Paragraph, for
-            // example inside a BlockUIContainer.
-            paragraph.SetValue(TextElement.FontSizeProperty, FontSize);
+            // example inside a BlockUIContainer; there, and when no size is chosen (a selection of
+            // mixed sizes), the size stays as it is.
+            if (FontSize != null && paragraph != null)
+            {
+                paragraph.SetValue(TextElement.FontSizeProperty, FontSize.Value);
+            }
+        }
+
+        /// <summary>
+        /// Applies the chosen font colour (<see cref="TextElement.ForegroundProperty"/>) or
+        /// highlight colour (<see cref="TextElement.BackgroundProperty"/>) to the selection; no
+        /// colour (mixed colours) changes nothing.
+        /// </summary>
+        internal void ChangeColor(DependencyProperty property)
+        {
+            Brush brush = property == TextElement.ForegroundProperty ? Foreground : Background;
+            if (brush == null || rText == null) { return; }
+
+            rText.Selection.ApplyPropertyValue(property, brush);
         }
 
         void ClearControl()
@@ -385,8 +402,8 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         void rText_SelectionChanged(Object sender, RoutedEventArgs e)
         {
             FontFamily = rText.Selection.GetPropertyValue(Run.FontFamilyProperty) as FontFamily;
-            // Mixed values across the selection come back as null, and ChangeFont then does
-            // nothing until a single font is set.
+            // Mixed values across the selection come back as null: ChangeFont then does nothing
+            // until a single font is set, and leaves the size alone until a single size is set.
             FontSize = rText.Selection.GetPropertyValue(Run.FontSizeProperty) as double?;
             Foreground = rText.Selection.GetPropertyValue(Run.ForegroundProperty) as Brush;
             Background = rText.Selection.GetPropertyValue(Run.BackgroundProperty) as Brush;

@@ -1,6 +1,7 @@
 using System.Drawing.Imaging;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using Microsoft.Win32;
 
 using System.Linq.Expressions;
@@ -34,6 +35,28 @@ namespace Privevex.Noah.JournalModule.Modules.View.Controls
             ComboBox comboBox = (ComboBox)sender;
             if (comboBox.IsDropDownOpen || comboBox.IsKeyboardFocusWithin)
                 ((RichTextEditorViewModel)ViewModel).FontChangeCommand.Execute(null);
+        }
+
+        /// <summary>
+        /// Applies the user's choice of font or highlight colour to the selection; the editor's
+        /// selection also sets the combos, and that is no choice.
+        /// </summary>
+        private void ColorCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ComboBox comboBox = (ComboBox)sender;
+            if (comboBox.IsDropDownOpen || comboBox.IsKeyboardFocusWithin)
+                ((RichTextEditorViewModel)ViewModel).ChangeColor(comboBox == foregroundCombo ? TextElement.ForegroundProperty : TextElement.BackgroundProperty);
+        }
+
+        /// <summary>
+        /// Inserts the template that the user chooses, as when the host inserts one: the subject
+        /// control takes its subject and the editor its text.
+        /// </summary>
+        private void TemplateCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ComboBox comboBox = (ComboBox)sender;
+            if (comboBox.IsDropDownOpen || comboBox.IsKeyboardFocusWithin)
+                TemplateEvents.DoInsertJournalTemplate.Publish(new DoParam<JournalTemplate> { Data = comboBox.SelectedItem as JournalTemplate });
         }
 
         /// <summary>
