@@ -46,7 +46,7 @@ namespace JournalPrismstyle.Tests
             Assert.Equal(Created, _viewModel.DateTextValue);
             Assert.Equal("Checkup", _viewModel.Subject);
             Assert.True(_viewModel.IsDateEnabled);
-            Assert.True(_viewModel.IsSubjectReadOnly);
+            Assert.False(_viewModel.IsSubjectReadOnly);
         }
 
         [Fact]
@@ -65,7 +65,7 @@ namespace JournalPrismstyle.Tests
             SetAction(ActionEnum.Edited);
 
             Assert.False(_viewModel.IsDateEnabled);
-            Assert.False(_viewModel.IsSubjectReadOnly);
+            Assert.True(_viewModel.IsSubjectReadOnly);
         }
 
         [Fact]

@@ -17,7 +17,8 @@ namespace ModuleJournalModulePrismStyle.View.Converters
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value == null ? string.Empty : Utilities.Misc.GetImageName((string)value);
+            // Reads the text back with the same format and culture that Convert writes it in.
+            return value == null ? string.Empty : (object)DateTime.ParseExact((string)value, "dd/MM/yyyy", CultureInfo.CurrentCulture);
         }
     }
 }

@@ -120,7 +120,7 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
                 // Action is the instance set by DoSetAction, so that event must run before this
                 // one or this line throws.
-                IsSubjectReadOnly = (Action.Action == ActionEnum.Created && JournalActionControl.IsCreateAllowed(Action));
+                IsSubjectReadOnly = !(Action.Action == ActionEnum.Created && JournalActionControl.IsCreateAllowed(Action));
             }
         }
 
@@ -173,7 +173,7 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
         public DateTime DateTextValue { get; set; }
 
-        /// <summary> Set from whether <see cref="Action"/> is Create and
+        /// <summary> False only when <see cref="Action"/> is Create and
         /// allowed by <see cref="JournalActionControl.IsCreateAllowed"/>. </summary>
         public bool IsSubjectReadOnly { get; set; }
 

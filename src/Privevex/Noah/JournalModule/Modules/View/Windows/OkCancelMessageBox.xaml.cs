@@ -93,11 +93,11 @@ namespace Privevex.Noah.JournalModule.Modules.View.Windows
             {
                 case MessageBoxImage.Information:
                     imageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/JournalPrismstyle;component/Resources/Images/Information_Hexagon_48.ico")); 
-                    SystemSounds.Exclamation.Play();
+                    SystemSounds.Asterisk.Play();
                     break;
                 case MessageBoxImage.Warning:
                     imageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/JournalPrismstyle;component/Resources/Images/Warning_Hexagon_48.ico"));
-                    SystemSounds.Asterisk.Play();
+                    SystemSounds.Exclamation.Play();
                     break;
                 case MessageBoxImage.Question:
                     imageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/JournalPrismstyle;component/Resources/Images/Question_Mark_Speech_Cloud.ico"));
