@@ -280,17 +280,17 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
             
             //Cancellations Section
-            var cancellationAttachedFiles = noahActionJournal.ChildActions.Where(x => x.Action == ActionEnum.Cancelled).ToList();
+            var cancelledChildActions = noahActionJournal.ChildActions.Where(x => x.Action == ActionEnum.Cancelled).ToList();
             // Files whose description equals the subject of a cancelled child action of the
             // journal are grouped under a Cancelled root.
-            var cancelAtta = AttachedFiles.Where(x => cancellationAttachedFiles.Any(a => a.Subject == x.SubjectOrDescription)).Select(a => a).ToList();
+            var cancelledAttachedFiles = AttachedFiles.Where(x => cancelledChildActions.Any(a => a.Subject == x.SubjectOrDescription)).ToList();
 
-            if (cancelAtta.Any())
+            if (cancelledAttachedFiles.Any())
             {
-                foreach (var jm in cancelAtta)
+                foreach (var attachedFile in cancelledAttachedFiles)
                 {
                     //Set the Parent reference
-                    jm.Root = new AttachedFile
+                    attachedFile.Root = new AttachedFile
                             {
                                 SubjectOrDescription = ActionEnum.Cancelled.EnumMessageString(),
                             };
@@ -298,21 +298,19 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
                     // Each file is cloned before it is converted, so the returned actions do not
                     // share objects with AttachedFiles; the Root set above is still changed on the
                     // original.
-                    var cloneItem = ObjectCopier.Clone(jm);
-                    noahActions.Add(cloneItem.Convert());
+                    noahActions.Add(ObjectCopier.Clone(attachedFile).Convert());
                 }
             }
 
             // This is the exact complement of the cancelled set, so every file ends up in the
             // result once; duplicate subjects are not merged.
-            var attachedFlesNonCancellation = AttachedFiles.Where(x => cancellationAttachedFiles.All(a => a.Subject != x.SubjectOrDescription)).Select(a => a).ToList();
-            foreach (var jm in attachedFlesNonCancellation)
+            var attachedFilesNonCancellation = AttachedFiles.Where(x => cancelledChildActions.All(a => a.Subject != x.SubjectOrDescription)).ToList();
+            foreach (var attachedFile in attachedFilesNonCancellation)
             {
                 // Any Root left over from an earlier call is cleared, so a file that is no longer
                 // cancelled loses its Cancelled parent.
-                jm.Root = null; // no root items
-                var cloneItem = ObjectCopier.Clone(jm);
-                noahActions.Add(cloneItem.Convert());
+                attachedFile.Root = null; // no root items
+                noahActions.Add(ObjectCopier.Clone(attachedFile).Convert());
             }
             
             return noahActions;
