@@ -106,8 +106,7 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
                 Templates = templates.Data;
             }
 
-            var jtMenu = FilterJournalTemplate();
-            Templates = jtMenu;
+            Templates = FilterJournalTemplate();
         }
 
         
@@ -135,8 +134,7 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         public byte[] SetpublicBlob(string value)
         {
             // All conversion is delegated to ToBlob, so both paths produce the same bytes.
-            byte[] bytes = ToBlob(value);
-            return bytes;
+            return ToBlob(value);
         }
         private bool ByteArraysEqual(byte[] b1, byte[] b2)
         {
@@ -310,8 +308,7 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
             // The document is saved as XAML; these are the bytes of the blob.
             MemoryStream output = new MemoryStream();
             range.Save(output, DataFormats.Xaml);
-            byte[] bytes = output.ToArray();
-            return bytes;
+            return output.ToArray();
         }
         public List<JournalTemplate> Templates { get; set; } = new List<JournalTemplate>();
 

@@ -205,8 +205,7 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
         /// </summary>
         void SetRichText(byte[] publicData)
         {
-            var xpsByteOut = publicData;
-            var ms = new MemoryStream(xpsByteOut);
+            var ms = new MemoryStream(publicData);
             // Rewinds before Package.Open, which reads the package from the current stream
             // position.
             ms.Seek(0, SeekOrigin.Begin);
@@ -357,8 +356,7 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
             get
             {
                 // A new list is built on every read, so each binding gets its own copy.
-                var fontSizes = new List<double?> { 8.0, 9.0, 10.0, 11.0, 12.0, 14.0, 16.0, 18.0, 20.0, 22.0, 24.0, 26.0, 28.0, 36.0, 48.0, 72.0 };
-                return fontSizes;
+                return new List<double?> { 8.0, 9.0, 10.0, 11.0, 12.0, 14.0, 16.0, 18.0, 20.0, 22.0, 24.0, 26.0, 28.0, 36.0, 48.0, 72.0 };
             }
         }
 
@@ -370,11 +368,10 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
                 // the same name; each name in Colors must also exist on Brushes.
                 var colors = typeof(System.Windows.Media.Colors).GetProperties().ToList();
                 // Transparent and Black are left out of the text colours.
-                var foregrounds = colors.Where
+                return colors.Where
                (x => !new[] { "Transparent", "Black" }.Contains(x.Name))
                 .Select(x => (Brush)typeof(System.Windows.Media.Brushes).GetProperty(x.Name).GetValue(null, null))
                 .ToList();
-                return foregrounds;
             }
         }
 
@@ -384,11 +381,10 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
             {
                 var colors = typeof(System.Windows.Media.Colors).GetProperties().ToList();
                 // White is also left out of the highlight colours, besides Transparent and Black.
-                var backgrounds = colors
+                return colors
                     .Where(x => !new[] { "Transparent", "Black", "White" }.Contains(x.Name))
                     .Select(x => (Brush)typeof(System.Windows.Media.Brushes).GetProperty(x.Name).GetValue(null, null))
                     .ToList();
-                return backgrounds;
             }
         }
 
@@ -735,10 +731,9 @@ namespace Privevex.Noah.JournalModule.Modules.ViewModel
 
         public bool WindowClosing()
         {
-            var xmlText = this.rText;
             // Only plain text is stored back, so fonts, sizes and colours set in the editor are
             // not kept in Template.Template; throws if Template is null.
-            Template.Template = xmlText.GetPlainText();
+            Template.Template = rText.GetPlainText();
             return true;
         }
 
