@@ -54,19 +54,17 @@ namespace ModuleJournalModulePrismStyle.View.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            int intResult = 0;
-
             if (value != null)
             {
                 // Returns the first id whose alias matches the text exactly; no match gives 0.
-                foreach (var key in ManufacturerNameDictionary)
+                foreach (var entry in ManufacturerNameDictionary)
                 {
-                    if (value.ToString() == key.Value.ToString())
-                        return (int) key.Key;
+                    if (value.ToString() == entry.Value.ToString())
+                        return entry.Key;
                 }
             }
 
-            return intResult;
+            return 0;
         }
 
         #endregion
