@@ -2,6 +2,7 @@
 
 using System;
 using System.Globalization;
+using System.Windows;
 using System.Windows.Data;
 using LanguageHandler;
 using Noah.Common;
@@ -22,10 +23,10 @@ namespace ModuleJournalModulePrismStyle.View.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // The control is shown only when the SpeechType.Value translation is "Diktat" or
-            // "Dictation"; the bound value itself is ignored. 0 and 1 match Visibility.Visible and
-            // Visibility.Hidden.
+            // "Dictation"; the bound value itself is ignored. The result is the int value of
+            // Visibility.Visible or Visibility.Hidden.
             return ((BLLCreateUnity.Resolve<ILanguageHandler>().TranslateText("SpeechType.Value").Equals("Diktat")) ||
-                (BLLCreateUnity.Resolve<ILanguageHandler>().TranslateText("SpeechType.Value").Equals("Dictation"))) ? 0 : 1;
+                (BLLCreateUnity.Resolve<ILanguageHandler>().TranslateText("SpeechType.Value").Equals("Dictation"))) ? (int)Visibility.Visible : (int)Visibility.Hidden;
         }
 
 
